@@ -63,7 +63,7 @@ namespace UsbDescriptorManager
 
         /// <summary>
         /// Reading this stores the current interface count in byte 4, so a count copied from a byte
-        /// array is replaced on the first read.
+        /// array is replaced on the first read. ToByteArray() and ToString() read it too.
         /// </summary>
         [Description("Number of interfaces (automatically generated)")]
         [DisplayName("4 bNumInterfaces")]
@@ -101,10 +101,12 @@ namespace UsbDescriptorManager
         public byte[] ToByteArray()
         {
             // Byte 7 is rebuilt from the flags object on every call, so grid edits to bmAttributes
-            // reach the array only here. The wTotalLength read below refreshes bytes 2 and 3.
+            // reach the array only here. The wTotalLength and bNumInterfaces reads below refresh
+            // bytes 2, 3 and 4.
             Descriptor[7] = _bmAttributes.ToByte();
             //update wTotalLength in the descriptor
             ushort totalLength=wTotalLength;
+            byte numInterfaces = bNumInterfaces;
             // Returns the internal array itself, so writes through it change this descriptor.
             return Descriptor;
         }
@@ -113,7 +115,7 @@ namespace UsbDescriptorManager
         {
             //create the descriptor struct
             UInt16 totalLength = wTotalLength; 
-            // Called after wTotalLength so that bytes 2, 3 and 7 are current before they are
+            // Called after wTotalLength so that bytes 2, 3, 4 and 7 are current before they are
             // printed.
             byte[] dsc=ToByteArray();
             string s;

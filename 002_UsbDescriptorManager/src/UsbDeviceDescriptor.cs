@@ -30,14 +30,14 @@ namespace UsbDescriptorManager
         public USB_DESCRIPTOR bDescriptorType { get { return (USB_DESCRIPTOR)DeviceDescriptor[1]; } }
 
         /// <summary>
-        /// Byte 2 is read as the high byte, so bytes 0x01, 0x01 give 0x0101. There is no setter, so
-        /// the value comes only from the constructors.
+        /// Byte 2 is the low byte, as in the other 16-bit fields, so bytes 0x00, 0x02 give 0x0200.
+        /// There is no setter, so the value comes only from the constructors.
         /// </summary>
         [DisplayName("02 bcdUSB")]
         [Category("Device Descriptor")]
         [Description("USB Version")]
         [TypeConverter(typeof(UInt16HexTypeConverter))]
-        public ushort bcdUSB { get { return (UInt16)(DeviceDescriptor[2] * 256 + DeviceDescriptor[3]); } }
+        public ushort bcdUSB { get { return (UInt16)(DeviceDescriptor[2] & 0xff | ((UInt16)DeviceDescriptor[3] << 8)); } }
 
         [Description("Usb Class")]
         [Category("Device Descriptor")]

@@ -164,7 +164,7 @@ namespace UsbDescriptorManager
 
             //######################
             // Descriptor[2]: bEndpointAddress (Default = Endpoint 0, output) 
-            _EndpointAddress = new EndPointAddress(EndPointAddress.bmDirection.Outputt, default(EndPointAddress.bmEndpointNumber));
+            _EndpointAddress = new EndPointAddress(EndPointAddress.bmDirection.OUT, default(EndPointAddress.bmEndpointNumber));
 
 
             KeyName = Key;
@@ -226,7 +226,7 @@ namespace UsbDescriptorManager
             // Enum.ToString() prints the number for values outside 0..3.
             tString += "            0x" + String.Format("{0:X2}", bArray[3]) + ",        ///bmAttributes: Transfer Type: " + ((BM_ATTRIBUTES)bArray[3]).ToString() + "\r\n";
             // Emitted low byte first, in the same order as the array.
-            tString += "            0x" + String.Format("{0:X2}", bArray[4]) + ", 0x" + String.Format("{0:X2}", bArray[5]) + ",  ///wMaxPacketSize: Number of endpoints in this interface excluding endpoint 0\r\n";
+            tString += "            0x" + String.Format("{0:X2}", bArray[4]) + ", 0x" + String.Format("{0:X2}", bArray[5]) + ",  ///wMaxPacketSize: Maximum packet size of this endpoint\r\n";
             tString += "            0x" + String.Format("{0:X2}", bArray[6]) + ",        ///bIntervall: Polling Intervall\r\n";
 
             return tString;

@@ -40,8 +40,8 @@ namespace UsbDescriptorManager
         public byte bAlternateSetting { get { return Descriptor[3]; } set { Descriptor[3] = value; } }
 
         /// <summary>
-        /// Reading this writes the current endpoint count into byte 4. ToString prints byte 4 as it
-        /// was last stored.
+        /// Reading this writes the current endpoint count into byte 4. ToByteArray() and ToString()
+        /// read it, so they print the current count.
         /// </summary>
         [DisplayName("4 bNumEndpoints")]
         [Category("Interface Descriptor")]
@@ -119,6 +119,8 @@ namespace UsbDescriptorManager
         /// <returns>Interface descriptor as array</returns>
         public byte[] ToByteArray()
         {
+            //update bNumEndpoints in the descriptor
+            byte numEndpoints = bNumEndpoints;
             // Returns the internal array itself, so writes through it change this interface.
             return Descriptor;
         }
