@@ -40,13 +40,12 @@ namespace NorroNia
         }
         private void TimerReceivingData_Tick(object sender, EventArgs e)
         {
-            string received="";
-
             // Only endpoints 1 to 5 are polled each tick.
             for (int i = 1; i < 6; i++)
             {
                 if (USB.GetReadEndpoint(i).BytesReceived > 0)
                 {
+                    string received="";
                     // Size is read before GetReadPackage is called, and it is what the header
                     // reports.
                     int size = USB.GetReadEndpoint(i).BytesReceived;
