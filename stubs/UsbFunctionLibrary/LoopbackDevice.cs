@@ -15,7 +15,8 @@ namespace UsbFunctionLibrary
 
         /// <summary>
         /// Reads the device list anew at each call, so a device can be plugged in or pulled while
-        /// the program runs. IDs above 7FFF arrive as negative Int16, so 16-bit values are compared.
+        /// the program runs. Other lines are passed over. IDs above 7FFF arrive as negative Int16,
+        /// so 16-bit values are compared.
         /// </summary>
         public static bool IsPluggedIn(Int16 vendorId, Int16 productId)
         {
