@@ -21,10 +21,19 @@ namespace NorroNia
 
         private void OpenDevice_Click(object sender, EventArgs e)
         {
-            // Parses the text as hex, so the default "1F55" becomes 8021; non-hex or empty text
-            // throws.
-            Int16 vID = Convert.ToInt16(txtVendorID.Text, 16);
-            Int16 pID = Convert.ToInt16(txtProductID.Text, 16);
+            // Parses the text as hex, so the default "1F55" becomes 8021; non-hex, empty or too
+            // long text is refused with a message.
+            Int16 vID, pID;
+            try
+            {
+                vID = Convert.ToInt16(txtVendorID.Text, 16);
+                pID = Convert.ToInt16(txtProductID.Text, 16);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Vendor ID and Product ID must be hex numbers of up to four digits.", "Wrong ID");
+                return;
+            }
             // On failure the device is closed only if the user answers No; Yes leaves it unclosed.
             if (!USB.OpenUsbDevice(vID, pID, 10000000))
             {
