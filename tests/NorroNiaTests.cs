@@ -102,11 +102,11 @@ namespace Tests
         }
 
         [Fact]
-        public void SendFileSendsTheWholeBufferOnEndpoint1()
+        public void SendFileSendsTheFileOnEndpoint1()
         {
             File.WriteAllText(@"C:\play.bin", "play");
             Click("SendFile");
-            Assert.StartsWith("# RECEIVING NEW DATA (EP:1, Size: 1999998) #\r\nplay\0", Tick("TimerReceivingData"));
+            Assert.Equal("# RECEIVING NEW DATA (EP:1, Size: 4) #\r\nplay\r\n", Tick("TimerReceivingData"));
         }
 
         [Fact]

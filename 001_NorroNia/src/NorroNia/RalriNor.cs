@@ -146,11 +146,15 @@ namespace NorroNia
 
             UInt32 length = (uint)dataSend.Length;
 
+            if (!File.Exists(@"C:\play.bin"))
+            {
+                MessageBox.Show(@"C:\play.bin was not found.", "SendFile");
+                return;
+            }
             FileStream rcvFile = new System.IO.FileStream(@"C:\play.bin", System.IO.FileMode.Open);
             System.IO.BinaryReader rcvBin = new System.IO.BinaryReader(rcvFile);
-            // A file shorter than the buffer leaves the rest zeroed, and the whole buffer is still
-            // sent.
-            rcvBin.Read(dataSend,0,(int)length);
+            // Only the bytes read are sent; a file longer than the buffer is cut at its size.
+            Array.Resize(ref dataSend, rcvBin.Read(dataSend,0,(int)length));
             rcvBin.Close();
             rcvFile.Close();
 
