@@ -27,7 +27,7 @@ namespace UsbDescriptorExample
             epOut.wMaxPacketSize = 64;
 
             UsbInterfaceDescriptor iface = new UsbInterfaceDescriptor("Interface 0", 0);
-            iface.bDeviceClass = USB_CLASSES.VENDOR_SPECIFIC;
+            iface.bInterfaceClass = USB_CLASSES.VENDOR_SPECIFIC;
             iface.EndpointDescriptors.Add(epIn);
             iface.EndpointDescriptors.Add(epOut);
 

@@ -48,14 +48,10 @@ namespace UsbDescriptorManager
         [Description("Number of endpoints (fixed)")]
         public byte bNumEndpoints { get { Descriptor[4] = (byte)EndpointDescriptors.Count; return Descriptor[4]; } }
 
-        /// <summary>
-        /// The grid shows this as bInterfaceClass, but in code it is named bDeviceClass. It holds
-        /// byte 5 of this interface.
-        /// </summary>
         [DisplayName("5 bInterfaceClass")]
         [Category("Interface Descriptor")]
         [Description("Interface Class")]
-        public USB_CLASSES bDeviceClass
+        public USB_CLASSES bInterfaceClass
         {
             get { return (USB_CLASSES)Descriptor[5]; }
             set { Descriptor[5] = (byte)value; }
@@ -65,7 +61,7 @@ namespace UsbDescriptorManager
         [DisplayName("6 bInterfaceSubClass")]
         [TypeConverter(typeof(ByteHexTypeConverter))]
         [Description("Interface SubClass")]
-        public byte bDeviceSubClass
+        public byte bInterfaceSubClass
         {
             get { return (Descriptor[6]); }
             set { Descriptor[6] = (byte)value; }
@@ -75,7 +71,7 @@ namespace UsbDescriptorManager
         [TypeConverter(typeof(ByteHexTypeConverter))]
         [Category("Interface Descriptor")]
         [Description("Protocol")]
-        public byte bDeviceProtocol
+        public byte bInterfaceProtocol
         {
             get { return (Descriptor[7]); }
             set { Descriptor[7] = (byte)value; }
