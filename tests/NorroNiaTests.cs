@@ -112,7 +112,7 @@ namespace Tests
         [Fact]
         public void TestButtonSendsThePatternOnEndpoint1()
         {
-            Click("button1");
+            Click("SendTest");
             string received = Tick("TimerReceivingData");
             Assert.StartsWith("# RECEIVING NEW DATA (EP:1, Size: 3000) #\r\n91234567890123", received);
             Assert.EndsWith("56789\r\n", received);

@@ -49,7 +49,7 @@ namespace NorroNia
             this.receiveByte = new System.Windows.Forms.CheckBox();
             this.writeFile = new System.Windows.Forms.CheckBox();
             this.SendFile = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.SendTest = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // OpenDevice
@@ -232,22 +232,22 @@ namespace NorroNia
             this.SendFile.UseVisualStyleBackColor = true;
             this.SendFile.Click += new System.EventHandler(this.SendFile_Click);
             // 
-            // button1
+            // SendTest
             // 
-            this.button1.Location = new System.Drawing.Point(459, 283);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(93, 23);
-            this.button1.TabIndex = 11;
-            this.button1.Text = "Test";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.SendTest.Location = new System.Drawing.Point(459, 283);
+            this.SendTest.Name = "SendTest";
+            this.SendTest.Size = new System.Drawing.Size(93, 23);
+            this.SendTest.TabIndex = 11;
+            this.SendTest.Text = "Test";
+            this.SendTest.UseVisualStyleBackColor = true;
+            this.SendTest.Click += new System.EventHandler(this.SendTest_Click);
             // 
             // RalriNor
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(680, 309);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.SendTest);
             this.Controls.Add(this.SendFile);
             this.Controls.Add(this.writeFile);
             this.Controls.Add(this.receiveByte);
@@ -296,6 +296,6 @@ namespace NorroNia
         private System.Windows.Forms.CheckBox receiveByte;
         private System.Windows.Forms.CheckBox writeFile;
         private System.Windows.Forms.Button SendFile;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button SendTest;
     }
 }

@@ -122,13 +122,12 @@ namespace NorroNia
         {
             USB.CloseUsbDevice();
         }
-        private void button1_Click(object sender, EventArgs e)                  //TEST send function
+        private void SendTest_Click(object sender, EventArgs e)                  //TEST send function
         {
             Int32 bytessend = 0;
-            byte[] data = new byte[1];
-            data = new byte[3000];
+            byte[] data = new byte[3000];
             data[0] = 57;
-            for (int i = 1; i < 3000; i++)
+            for (int i = 1; i < data.Length; i++)
             {
                 // Fills the rest with repeating digits: index 1 gives '1', index 10 gives '0'.
                 data[i] = (byte)('0' + i % 10);
@@ -144,19 +143,17 @@ namespace NorroNia
             Int32 bytessend = 0;
             byte[] dataSend = new byte[1999998];
 
-            UInt32 length = (uint)dataSend.Length;
-
             if (!File.Exists(@"C:\play.bin"))
             {
                 MessageBox.Show(@"C:\play.bin was not found.", "SendFile");
                 return;
             }
-            FileStream rcvFile = new System.IO.FileStream(@"C:\play.bin", System.IO.FileMode.Open);
-            System.IO.BinaryReader rcvBin = new System.IO.BinaryReader(rcvFile);
+            FileStream playFile = new System.IO.FileStream(@"C:\play.bin", System.IO.FileMode.Open);
+            System.IO.BinaryReader playBin = new System.IO.BinaryReader(playFile);
             // Only the bytes read are sent; a file longer than the buffer is cut at its size.
-            Array.Resize(ref dataSend, rcvBin.Read(dataSend,0,(int)length));
-            rcvBin.Close();
-            rcvFile.Close();
+            Array.Resize(ref dataSend, playBin.Read(dataSend,0,dataSend.Length));
+            playBin.Close();
+            playFile.Close();
 
             USB.GetWriteEndpoint(1).Write(dataSend, 30000, out bytessend);
         }
