@@ -67,8 +67,7 @@ namespace UsbDescriptorManager
             // to 11 stay zero here, or keep their captured values in the byte constructor.
             Descriptor = new byte[12];
             Descriptor[0] = 12;
-            // 0x21 is the HID class descriptor type.
-            Descriptor[1] = 0x21;
+            Descriptor[1] = (byte)USB_DESCRIPTOR.HID_DESCRIPTOR_TYPE;
             KeyName = Key;
         }
 
@@ -82,7 +81,7 @@ namespace UsbDescriptorManager
                 Descriptor[i] = bArray[i];
             }
             Descriptor[0] = 12;
-            Descriptor[1] = 0x21;
+            Descriptor[1] = (byte)USB_DESCRIPTOR.HID_DESCRIPTOR_TYPE;
             KeyName = Key;
         }
 

@@ -92,7 +92,7 @@ namespace UsbDescriptorManager
         [Description("Maximum power in [mA] (max. 500)")]
         [Category("Config Descriptor")]
         [DisplayName("8 maxPower")]
-        public UInt16 maxPower { get { return (UInt16)((Int16)Descriptor[8]*(Int16)2); } set { Descriptor[8] = (byte)(Math.Min((int)value, 500)/2); } }
+        public UInt16 maxPower { get { return (UInt16)(Descriptor[8]*2); } set { Descriptor[8] = (byte)(Math.Min((int)value, 500)/2); } }
  
         /// <summary>
         /// Convert to Byte Array
@@ -149,7 +149,7 @@ namespace UsbDescriptorManager
         {
             //intialize with wTotalLength, bmAttributes and maxPower=0
             Descriptor[0] = 9; //Standard
-            Descriptor[1] = 2; //Standard
+            Descriptor[1] = (byte)USB_DESCRIPTOR.CONFIGURATION_DESCRIPTOR_TYPE;
             Descriptor[4] = (byte)_InterfaceDescriptors.Count; //at the beginning, it's 0
             Descriptor[5] = 1; //config Index
             Descriptor[6] = 0; //no string index for this
@@ -174,7 +174,7 @@ namespace UsbDescriptorManager
             }
             //restore the fixed fields
             Descriptor[0] = 9;
-            Descriptor[1] = 2;
+            Descriptor[1] = (byte)USB_DESCRIPTOR.CONFIGURATION_DESCRIPTOR_TYPE;
             // The flags are parsed from the copied byte 7, so later exports keep the captured bits
             // 5 and 6.
             _bmAttributes = new bmAttributesFlags(Descriptor[7]);

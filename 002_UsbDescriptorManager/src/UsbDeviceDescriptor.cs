@@ -55,7 +55,7 @@ namespace UsbDescriptorManager
         public byte bDeviceSubClass
         {
             get { return (DeviceDescriptor[5]); }
-            set { DeviceDescriptor[5] = (byte)value; }
+            set { DeviceDescriptor[5] = value; }
         }
 
         [TypeConverter(typeof(ByteHexTypeConverter))]
@@ -196,7 +196,7 @@ namespace UsbDescriptorManager
             // These bytes are set after the copy, so captured values in bytes 0, 1 and 7 are
             // replaced by 18, 1 and 64.
             DeviceDescriptor[0] = 18;
-            DeviceDescriptor[1] = 1;
+            DeviceDescriptor[1] = (byte)USB_DESCRIPTOR.DEVICE_DESCRIPTOR_TYPE;
             DeviceDescriptor[7] = 64;
         }
 
@@ -207,7 +207,7 @@ namespace UsbDescriptorManager
         public UsbDeviceDescriptor()
         {
             DeviceDescriptor[0] = 18;
-            DeviceDescriptor[1] = 1;
+            DeviceDescriptor[1] = (byte)USB_DESCRIPTOR.DEVICE_DESCRIPTOR_TYPE;
             DeviceDescriptor[2] = 1;
             DeviceDescriptor[3] = 1;
             DeviceDescriptor[14] = 1;

@@ -159,7 +159,7 @@ namespace UsbDescriptorManager
             Descriptor[0] = 7;   // Descriptor size
             // Bytes 3..6 keep their zero default: control transfer, packet size 0, interval 0.
             // Byte 2 stays 0 until the next ToByteArray().
-            Descriptor[1] = 5;   // ENDPOINT_DESCRIPTOR_TYPE
+            Descriptor[1] = (byte)USB_DESCRIPTOR.ENDPOINT_DESCRIPTOR_TYPE;
 
 
             //######################
@@ -187,7 +187,7 @@ namespace UsbDescriptorManager
             //######################
             // Descriptor[0/1]: bLength/bDescriptorType
             Descriptor[0] = 7;				// Descriptor size
-            Descriptor[1] = 5;				// ENDPOINT_DESCRIPTOR_TYPE	
+            Descriptor[1] = (byte)USB_DESCRIPTOR.ENDPOINT_DESCRIPTOR_TYPE;
 
             //######################
             // Descriptor[2]: bEndpointAddress (taken from the given array) 

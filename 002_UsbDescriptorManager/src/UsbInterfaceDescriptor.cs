@@ -64,7 +64,7 @@ namespace UsbDescriptorManager
         public byte bInterfaceSubClass
         {
             get { return (Descriptor[6]); }
-            set { Descriptor[6] = (byte)value; }
+            set { Descriptor[6] = value; }
         }
 
         [DisplayName("7 bInterfaceProtocol")]
@@ -74,7 +74,7 @@ namespace UsbDescriptorManager
         public byte bInterfaceProtocol
         {
             get { return (Descriptor[7]); }
-            set { Descriptor[7] = (byte)value; }
+            set { Descriptor[7] = value; }
         }
 
         [Description("String Index")]
@@ -90,7 +90,7 @@ namespace UsbDescriptorManager
         public UsbInterfaceDescriptor(string Key,byte ifaceNumber)
         {
             Descriptor[0] = 9;
-            Descriptor[1] = 4; //supposed to be 4
+            Descriptor[1] = (byte)USB_DESCRIPTOR.INTERFACE_DESCRIPTOR_TYPE;
             // The interface number is used as given. Nothing here keeps numbers unique or ordered
             // within a configuration.
             Descriptor[2] = ifaceNumber; //we need to know how many interfaces are in our configuration...
@@ -108,7 +108,7 @@ namespace UsbDescriptorManager
             }
             // Length and type are forced to 9 and 4, whatever was captured.
             Descriptor[0] = 9;
-            Descriptor[1] = 4; //supposed to be 4
+            Descriptor[1] = (byte)USB_DESCRIPTOR.INTERFACE_DESCRIPTOR_TYPE;
             KeyName = Key;
         }
 
