@@ -150,7 +150,7 @@ namespace NorroNia
             }
             FileStream playFile = new System.IO.FileStream(@"C:\play.bin", System.IO.FileMode.Open);
             System.IO.BinaryReader playBin = new System.IO.BinaryReader(playFile);
-            // Only the bytes read are sent; a file longer than the buffer is cut at its size.
+            // Only the bytes read are sent; a file longer than the buffer is cut at the buffer size.
             Array.Resize(ref dataSend, playBin.Read(dataSend,0,dataSend.Length));
             playBin.Close();
             playFile.Close();
